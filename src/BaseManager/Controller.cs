@@ -14,8 +14,6 @@ using Sbg.Gps;
 
 namespace BaseManager
 {
-    public delegate void RadioTypeChangedEventHandler(RadioType connectedRadioType);
-
     public class Controller
     {
         #region constants
@@ -25,6 +23,7 @@ namespace BaseManager
 
         #region member variables
         public event RadioTypeChangedEventHandler RadioTypeChanged;
+        public event StatusChangedEventHandler StatusChanged;
 
         private readonly StreamWriter debugFile;
         private string gpsPort;
@@ -350,9 +349,10 @@ namespace BaseManager
         {
             Console.WriteLine(message);
             debugFile.WriteLine("{0} {1} : {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToLongTimeString(), message);
+            if (StatusChanged != null) StatusChanged(message);
         }
 
-        public DialogResult ShowMessageBox(string message, MessageBoxButtons buttons, bool hideButtons, int timeOut = 0)
+        public DialogResult ShowMessageBox(string message, MessageBoxButtons buttons, bool hideButtons = false, int timeOut = 0)
         {
             // lokalisatie
             string translatedMessage = GetResourceString(message);

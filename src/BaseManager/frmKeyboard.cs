@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Mivatix.Common;
+using Sbg.Common;
 using BaseManager.Properties;
 
 #endregion

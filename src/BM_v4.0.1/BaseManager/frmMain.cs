@@ -174,6 +174,7 @@ namespace BaseManager
                 initialized = true;
 
             	controller.RadioTypeChanged += OnRadioTypeChanged;
+            	controller.StatusChanged += OnStatusChanged;
 			
                 controller.myGpsReceiver.GpsModeChanged += OnGpsModeChanged;
 				UpdateBaseList();
