@@ -546,7 +546,7 @@ namespace BaseManager
         {
             if (!myPdlRadio.IsOpen)
             {
-                if (HasSatel)
+                if (HasSatel && DefaultRadio == RadioType.KDS)
                 {
                     ConnectToSatelModem();
                 }
@@ -590,7 +590,7 @@ namespace BaseManager
         {
             if (!mySatelRadio.IsOpen)
             {
-                if (HasPDL)
+                if (HasPDL && DefaultRadio == RadioType.Satel)
                 {
                     ConnectToPdlModem();
                 }
