@@ -153,7 +153,7 @@ namespace BaseManager
             this.Controls.Add(this.panel1);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Name = "frmSettings";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Base Manager Settings";
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
