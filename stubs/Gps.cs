@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Sbg.Common;
+using Sbg.Crs;
 
 namespace Sbg.Gps
 {
@@ -82,8 +83,8 @@ namespace Sbg.Gps
             int seconds = (int)(DateTime.Now - connectTime).TotalSeconds;
 
             Main.TOW = TimeOfWeek(values, "tow", seconds);
-            Main.geoPos.lat = Number(values, "lat") * Math.PI / 180;
-            Main.geoPos.lon = Number(values, "lon") * Math.PI / 180;
+            Main.geoPos.lat = Number(values, "lat") * CrsDefs.DEG_2_RAD;
+            Main.geoPos.lon = Number(values, "lon") * CrsDefs.DEG_2_RAD;
             Main.geoPos.alt = Number(values, "alt");
             CPULoad = Number(values, "cpu");
             Sats_Main.gpsAvail = (int)Number(values, "gpsAvail");

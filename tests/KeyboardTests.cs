@@ -53,7 +53,6 @@ namespace BaseManager.Tests
 
         private void PressPanelKey(string panel, int index)
         {
-            Get<FlowLayoutPanel>(keyboard, panel).Controls[index].Select();
             ((Button)Get<FlowLayoutPanel>(keyboard, panel).Controls[index]).PerformClick();
         }
 
