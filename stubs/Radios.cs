@@ -1,7 +1,9 @@
 // Stand-in for the maker's radio modem classes (Satel, PDL) and the modems behind them (not to be had).
-// No protocol: a modem is open while its file (satel.txt, pdl.txt) in <root>/devices/ exists at Connect.
-// As a serial reply comes after its request, each request first takes in the answer to the previous
-// one (if the file is still there), then sends the new one. Program() writes the programmed values into the file.
+// No protocol: Connect opens the port whether or not a modem is there, as a serial port does (IsOpen until
+// Disconnect); a modem is there while its file (satel.txt, pdl.txt) in <root>/devices/ exists, which shows
+// only in its answers. As a serial reply comes after its request, each request first takes in the answer to
+// the previous one (if the file is still there), then sends the new one. Program() writes the programmed values
+// into the file of a modem that is there.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -32,7 +34,7 @@ namespace Sbg.Common
 
         public void Connect(string port, int baudrate)
         {
-            IsOpen = File.Exists(DataFile);
+            IsOpen = true;
             requestSent = false;
         }
 
@@ -57,7 +59,7 @@ namespace Sbg.Common
 
         protected void Write(Dictionary<string, string> values)
         {
-            if (IsOpen) DeviceFile.Write(DataFile, values);
+            if (IsOpen && File.Exists(DataFile)) DeviceFile.Write(DataFile, values);
         }
     }
 

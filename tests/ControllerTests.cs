@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using NUnit.Framework;
 using Sbg.Common;
@@ -33,7 +34,8 @@ namespace BaseManager.Tests
             File.Delete(Path.Combine(Home, "devices", "satel.txt"));
             File.WriteAllText(Path.Combine(Home, "devices", "pdl.txt"), "rssi=-101\n");
             Start();
-            PollRadio(1);
+            Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11)); // the default Satel does not answer
+            PollRadio(3);
             Assert.AreEqual(RadioType.KDS, controller.myConnectedRadioType);
             Tick();
 

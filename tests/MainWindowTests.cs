@@ -80,8 +80,8 @@ namespace BaseManager.Tests
             AssertColor(Grey, Led(Get<PictureBox>(main, "pctGPS")));
             for (int i = 0; i < 4; i++) Call(controller, "tmrGpsConnectionCheck_Tick", null, EventArgs.Empty);
             Assert.IsEmpty(Messages);
-            Call(controller, "tmrGpsConnectionCheck_Tick", null, EventArgs.Empty);
-            CollectionAssert.Contains(Messages, "No connection with the GPS receiver.");
+            for (int i = 0; i < 3; i++) Call(controller, "tmrGpsConnectionCheck_Tick", null, EventArgs.Empty);
+            Assert.AreEqual(new[] { "No connection with the GPS receiver." }, Messages); // once, not on every tick
         }
 
         [Test]
@@ -132,25 +132,50 @@ namespace BaseManager.Tests
             File.Delete(Path.Combine(Home, "devices", "satel.txt"));
             File.WriteAllText(Path.Combine(Home, "devices", "pdl.txt"), "rssi=-105\n");
             Start();
-            PollRadio(1);
+            Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11)); // the default Satel does not answer
+            PollRadio(3);
             Assert.AreEqual("PDL", Text("label5"));
             Assert.AreEqual(-105, controller.FieldStrength);
-            Assert.IsTrue(Get<Button>(main, "btnAdvanced").Visible);
+            Button advanced = Get<Button>(main, "btnAdvanced"), help = Get<Button>(main, "btnHelp"), connect = Get<Button>(main, "btnConnect");
+            Assert.IsTrue(advanced.Visible);
+            Assert.AreEqual(new SizeF(6F, 13F), main.CurrentAutoScaleDimensions); // fonts.conf: forms at their designed size
+            Assert.IsTrue(Screen.GetBounds(main).Contains(advanced.RectangleToScreen(advanced.ClientRectangle)));
+            Assert.AreEqual(help.Left, advanced.Left); // between Help and Connect, as designed
+            Assert.That(advanced.Top, Is.InRange(help.Bottom, connect.Top - advanced.Height));
             Click(main, "btnAdvanced");
             CollectionAssert.Contains(Messages, Controller.GetResourceString("msgBaseManager"));
         }
 
         [Test]
-        public void ModemTimeoutDisconnectsAndShowsNoRadio()
+        public void ModemThatStopsAnsweringTimesOutAndTheOtherIsFoundInTurn()
         {
             Start();
             PollRadio(1);
+            Assert.AreEqual("SATEL", Text("label5"));
+            SwapModem("satel.txt", "pdl.txt", "rssi=-99");
+            Assert.IsFalse(controller.mySatelRadio.IsOpen);
+            Assert.AreEqual("PDL", Text("label5"));
+            SwapModem("pdl.txt", "satel.txt", "fieldstrength=-80");
+            Assert.AreEqual("SATEL", Text("label5"));
+            Assert.AreEqual(-80, controller.FieldStrength);
+            string log = Read("settings", "bm.log");
+            StringAssert.Contains("Satel modem timeout (disconnect)", log);
+            StringAssert.Contains("PDL modem timeout (disconnect)", log);
+
+            controller.HasPDL = false; // no other modem to try
             File.Delete(Path.Combine(Home, "devices", "satel.txt"));
             Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11));
             PollRadio(2);
-            Assert.IsFalse(controller.mySatelRadio.IsOpen);
             Assert.AreEqual("RADIO", Text("label5"));
-            StringAssert.Contains("Satel modem timeout (disconnect)", Read("settings", "bm.log"));
+        }
+
+        /// <summary>The modem that answers stops, the other one starts answering, and the radio timer finds it.</summary>
+        private void SwapModem(string gone, string file, string line)
+        {
+            File.Delete(Path.Combine(Home, "devices", gone));
+            File.WriteAllText(Path.Combine(Home, "devices", file), line + "\n");
+            Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11));
+            PollRadio(3);
         }
 
         [Test]
@@ -176,6 +201,38 @@ namespace BaseManager.Tests
             Tick();
             Assert.AreEqual(new[] { "Mobile", "Amersfoort", "Utrecht" }, Names);
             Assert.AreEqual("Utrecht", Grid.SelectedRows[0].Cells["Name"].Value);
+        }
+
+        [Test]
+        public void ScrollButtonsBringEachSelectedRowIntoViewAlsoOnWrapAround()
+        {
+            string bases = Path.Combine(Home, "settings", "basestations.xml");
+            string more = string.Concat(Enumerable.Range(100, 12).Select(id => string.Format("<Basestation ID=\"{0}\"><Name>Extra{0}</Name>" +
+                "<Visible>True</Visible><Location>0 0 0</Location><DicoType>3</DicoType><RadioType>1</RadioType><Frequency>438.1250</Frequency></Basestation>", id)));
+            File.WriteAllText(bases, File.ReadAllText(bases).Replace("</basestations>", more + "</basestations>"));
+            Start();
+            Assert.Less(Grid.DisplayedRowCount(false), Grid.Rows.Count);
+            foreach (string button in new[] { "btnScrollDown", "btnScrollUp" })
+                for (int i = 0; i <= Grid.Rows.Count; i++)
+                {
+                    Click(main, button);
+                    Rectangle shown = Grid.GetRowDisplayRectangle(Grid.SelectedRows[0].Index, false);
+                    Assert.IsTrue(!shown.IsEmpty && Grid.ClientRectangle.Contains(shown), "{0} {1}: row {2} out of view", button, i, Grid.SelectedRows[0].Index);
+                }
+        }
+
+        [Test]
+        public void OneRowSelectedAfterStartBaseMatchAndResort()
+        {
+            Start();
+            Tick();
+            Assert.AreEqual(1, Grid.SelectedRows.Count);
+            Tick(); // the received base matches Utrecht
+            Assert.AreEqual("Utrecht", Grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
+            Select("Amersfoort");
+            Set(main, "lastSortAction", DateTime.Now.AddSeconds(-31));
+            Tick();
+            Assert.AreEqual("Amersfoort", Grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
         }
 
         [Test]
@@ -290,11 +347,12 @@ namespace BaseManager.Tests
             Select("Utrecht");
             Click(main, "btnConnect");
             controller.myConnectedRadioType = RadioType.PDL;
-            Assert.IsFalse(controller.ConnectToBase(12, "Utrecht"));
-            controller.myBaseStations.Clear();
-            Call(main, "UpdateBaseList");
+            Select("Amersfoort");
+            Click(main, "btnConnect");
+            Select("none");
             Click(main, "btnConnect");
             Assert.AreEqual(Texts("msgNoModemConnection", "msgAlreadyConnected", "msgTypeModemError", "msgChoseBase"), Messages);
+            StringAssert.DoesNotContain("Programming Satel", Read("settings", "bm.log")); // a refused connect stops there
         }
 
         [Test]
@@ -317,6 +375,9 @@ namespace BaseManager.Tests
             string xml = Read("settings", "basestations.xml");
             StringAssert.Contains("<RadioType A=\"True\" B=\"False\" C=\"B\" />", xml);
             StringAssert.Contains("<ReceiverType>6</ReceiverType>", xml);
+            controller.myGpsReceiverType = ReceiverType.AsteRx4;
+            Assert.IsTrue(controller.LoadSettings());
+            Assert.AreEqual(ReceiverType.OEM628, controller.myGpsReceiverType);
         }
 
         private void BasicMode()
@@ -380,9 +441,13 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J16_TextsFromResourcesInEnglishWhenLanguageMissing()
+        public void J16_TextsFromResourcesInEnglishWhenLanguageMissingOrLoaderUnreadable()
         {
-            File.WriteAllText(Path.Combine(Home, "settings", "loader.xml"), "<loader><language>NL</language></loader>");
+            string loader = Path.Combine(Home, "settings", "loader.xml");
+            File.WriteAllText(loader, "<loader>");
+            new Controller().Terminate();
+            StringAssert.StartsWith("Error loading settings file", Messages.Single());
+            File.WriteAllText(loader, "<loader><language>NL</language></loader>");
             Start();
             Assert.AreEqual("en", controller.Language);
             Assert.AreEqual("GPS time:", Text("lblGpsTimeText"));

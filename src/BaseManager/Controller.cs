@@ -133,6 +133,7 @@ namespace BaseManager
                 string message = string.Format("Error loading settings file: {0}", e.Message);
                 frmMessageBox frmMessageBox = new frmMessageBox(message, MessageBoxButtons.OK, false);
                 frmMessageBox.ShowDialog();
+                Language = "en";
             }
 
             CultureInfo = new CultureInfo(Language);
@@ -405,6 +406,10 @@ namespace BaseManager
                     break;
             }
             xmlDocument.Save(SbgEnvironment.GetPath(SbgEnvironment.SpecialFiles.GeneratedBaseXml));
+
+            xmlDocument.Load(SbgEnvironment.GetPath(SbgEnvironment.SpecialFiles.System));
+            xmlDocument.SelectSingleNode("//settings/system/gps/type").InnerText = ((int)myGpsReceiverType).ToString();
+            xmlDocument.Save(SbgEnvironment.GetPath(SbgEnvironment.SpecialFiles.System));
         }
 
         public void UpdateSystemDiCo(DiffCorrType diCo)
@@ -546,7 +551,7 @@ namespace BaseManager
         {
             if (!myPdlRadio.IsOpen)
             {
-                if (HasSatel && DefaultRadio == RadioType.KDS)
+                if (HasSatel)
                 {
                     ConnectToSatelModem();
                 }
@@ -590,7 +595,7 @@ namespace BaseManager
         {
             if (!mySatelRadio.IsOpen)
             {
-                if (HasPDL && DefaultRadio == RadioType.Satel)
+                if (HasPDL)
                 {
                     ConnectToPdlModem();
                 }
@@ -655,7 +660,7 @@ namespace BaseManager
                         myGpsReceiver.EnableMessages();
                     }
                 }
-                else
+                else if (gpsConnectionTries == 5)
                 {
                     ShowMessageBox("msgGpsError", MessageBoxButtons.OK, false);
                 }

@@ -166,6 +166,7 @@ namespace BaseManager
             lblVersion.Text = string.Format("v{0}", Controller.Version);
 
             controller.WriteToLogFile(string.Format("***{0}***", Text));
+            btnAdvanced.Left = btnHelp.Left; // Mono leaves the hidden button where it was when the window was sized to the screen
 
             var result = controller.Initialize();
             if (result)
@@ -268,7 +269,7 @@ namespace BaseManager
             else
             {
                 controller.WriteToLogFile("Connecting to basestation...");
-                if (dgvBasisStations.Rows.Count == 0)
+                if (dgvBasisStations.SelectedRows.Count == 0)
                 {
                     controller.ShowMessageBox("msgChoseBase", MessageBoxButtons.OK, false, 0);
                     controller.WriteToLogFile("Failed: User didn't specifiy basisstation.");
@@ -293,7 +294,7 @@ namespace BaseManager
 						var selectedBase = controller.myBaseStations.Find(baseStation => baseStation.Name == selectedBaseName);
 						float baseline = (float)selectedBase.Baseline;
 
-						controller.ConnectToBase(selectedBaseID, selectedBaseName);
+						if (!controller.ConnectToBase(selectedBaseID, selectedBaseName)) return;
 
                         resetConnectionLeds();
 						var connectDisplay = new frmWait(controller, selectedBaseID, baseline);
