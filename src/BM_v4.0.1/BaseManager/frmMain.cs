@@ -166,7 +166,7 @@ namespace BaseManager
             lblVersion.Text = string.Format("v{0}", Controller.Version);
 
             controller.WriteToLogFile(string.Format("***{0}***", Text));
-            btnAdvanced.Left = btnHelp.Left; // Mono leaves the hidden button where it was when the window was sized to the screen
+            btnAdvanced.Left = btnHelp.Left; // Mono does not move the hidden, right-anchored button when the window is sized to the screen
 
             var result = controller.Initialize();
             if (result)
