@@ -40,6 +40,8 @@ namespace BaseManager
 
             btnOK.Enabled = false;
 
+            CreateHandle(); // so that the worker hands its updates to this window's thread
+            FormClosed += new FormClosedEventHandler( frmWait_FormClosed );
             baseWorker = new BackgroundWorker();
             baseWorker.DoWork += new DoWorkEventHandler( worker_DoWork );
             baseWorker.RunWorkerAsync();
@@ -116,7 +118,7 @@ namespace BaseManager
         private void setImage( PictureBox pcbPicture, Image image )
         {
             if( this.InvokeRequired )
-            {; this.Invoke( new setpictureInvoke( setImage ), new object[] { pcbPicture, image } );}
+            {; this.BeginInvoke( new setpictureInvoke( setImage ), new object[] { pcbPicture, image } );}
             else { pcbPicture.Image = image; }
         }
 
@@ -129,7 +131,7 @@ namespace BaseManager
         private void ready()
         {
             if( this.InvokeRequired )
-            { this.Invoke( new enableBtnOkInvoke( ready ) ); }
+            { this.BeginInvoke( new enableBtnOkInvoke( ready ) ); }
             else
             {
                 btnOK.Enabled = true;
@@ -161,10 +163,9 @@ namespace BaseManager
         /// </summary>
         private void panel1_Paint( object sender, PaintEventArgs e )
         {
-            LinearGradientBrush brush = new LinearGradientBrush( new RectangleF( 0, 0, panel1.Width, panel1.Height ),
-                Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical );
-
-            e.Graphics.FillRectangle( brush, new RectangleF( 0, 0, panel1.Width, panel1.Height ) );
+            using( LinearGradientBrush brush = new LinearGradientBrush( new RectangleF( 0, 0, panel1.Width, panel1.Height ),
+                Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical ) )
+                e.Graphics.FillRectangle( brush, new RectangleF( 0, 0, panel1.Width, panel1.Height ) );
         }
 
         /// <summary>
@@ -187,6 +188,14 @@ namespace BaseManager
         private void frmWait_Load( object sender, EventArgs e )
         {
             this.BackColor = Color.White;
+        }
+
+        /// <summary>
+        /// Stops the background worker when the window closes without OK.
+        /// </summary>
+        private void frmWait_FormClosed( object sender, FormClosedEventArgs e )
+        {
+            continueWorker = false;
         }
 
         private void tmrWaitbar_Tick( object sender, EventArgs e )

@@ -9,7 +9,7 @@ namespace BaseManager.Tests
     public class ControllerTests : TestBase
     {
         [Test]
-        public void LoadSettingsRefusesMissingBaseFileAndUnknownReceiver()
+        public void LoadSettingsRefusesMissingBaseFileAndUnknownReceiverAndEachKnownOneStarts()
         {
             string bases = Path.Combine(Home, "settings", "basestations.xml");
             File.Move(bases, bases + ".away");
@@ -26,6 +26,9 @@ namespace BaseManager.Tests
             Assert.IsTrue(controller.LoadSettings());
             Assert.AreEqual(ReceiverType.OEM628, controller.myGpsReceiverType);
             Assert.AreEqual(4, controller.myBaseStations.Count);
+
+            File.WriteAllText(system, File.ReadAllText(system).Replace("<type>6</type>", "<type>2</type>"));
+            Assert.IsTrue(controller.Initialize()); // an AsteRx2eH, accepted by the settings check, also starts
         }
 
         [Test]

@@ -256,6 +256,7 @@ namespace BaseManager.Tests
             var xml = new System.Xml.XmlDocument();
             xml.LoadXml(Read("settings", "basestations.xml"));
             Assert.AreEqual("Houten", xml.SelectSingleNode("//Basestation[@ID='5']/Name").InnerText);
+            Assert.AreEqual("52.0300000 5.1700000 0.000", xml.SelectSingleNode("//Basestation[@ID='5']/Location").InnerText);
             CollectionAssert.Contains(Names, "Houten");
         }
 
@@ -264,6 +265,14 @@ namespace BaseManager.Tests
         {
             Start();
             Select("Utrecht");
+            Answer(form =>
+            {
+                Get<TextBox>(form, "txtName").Text = "Ut";
+                Click(form, "btnSave"); // refused: the name is too short
+                Click(form, "btnExit");
+            });
+            Click(main, "btnEdit");
+            Assert.IsTrue(controller.myBaseStations.Exists(b => b.Name == "Utrecht"));
             Answer(form =>
             {
                 Assert.AreEqual("12", Get<TextBox>(form, "txtBaseId").Text);
@@ -280,6 +289,8 @@ namespace BaseManager.Tests
         [Test]
         public void J08_DeleteBaseAfterConfirmation()
         {
+            string bases = Path.Combine(Home, "settings", "basestations.xml");
+            File.WriteAllText(bases, File.ReadAllText(bases).Replace("<Name>Utrecht</Name>", "<Name>'t Goy</Name>"));
             Start();
             Select("Amersfoort");
             Click(main, "btnDelete");
@@ -287,6 +298,11 @@ namespace BaseManager.Tests
             StringAssert.DoesNotContain("Amersfoort", Read("settings", "basestations.xml"));
             CollectionAssert.DoesNotContain(Names, "Amersfoort");
             Assert.AreEqual(3, controller.myBaseStations.Count);
+
+            Select("'t Goy");
+            Click(main, "btnDelete");
+            StringAssert.DoesNotContain("Goy", Read("settings", "basestations.xml"));
+            Assert.AreEqual(2, controller.myBaseStations.Count);
         }
 
         [Test]
@@ -335,6 +351,35 @@ namespace BaseManager.Tests
             StringAssert.Contains("<input_type>1</input_type>", Read("settings", "system.xml"));
             Assert.AreEqual(1, Row("Amersfoort").Cells["Connected"].Value);
             AssertColor(Green, Led32(Row("Amersfoort")));
+        }
+
+        [Test]
+        public void OkDuringTheChecksEndsTheWaitAsDubiousWithoutHanging()
+        {
+            Start();
+            PollRadio(1);
+            Tick();
+            var early = new frmWait(controller, 7, 0);
+            Image shown = Get<PictureBox>(early, "pcbBaseId").Image;
+            Thread.Sleep(300);
+            Assert.AreSame(shown, Get<PictureBox>(early, "pcbBaseId").Image); // the worker leaves the window's pictures to its thread
+            early.Show();
+            early.Close();
+
+            Select("Amersfoort"); // the receiver hears base 12, so the checks go on
+            bool hung = false;
+            Answer(wait =>
+            {
+                Get<Button>(wait, "btnOK").Enabled = true; // as after 25 s
+                Thread.Sleep(700); // the window is busy while the worker shows its checks
+                var clicked = new ManualResetEvent(false);
+                new Thread(() => { if (!clicked.WaitOne(3000)) { hung = true; Get<AutoResetEvent>(wait, "resetEvent").Set(); } }).Start();
+                Click(wait, "btnOK");
+                clicked.Set();
+            });
+            Click(main, "btnConnect");
+            Assert.IsFalse(hung);
+            Assert.AreEqual(2, Row("Amersfoort").Cells["Connected"].Value);
         }
 
         [Test]

@@ -361,13 +361,13 @@ namespace BaseManager
             WriteToLogFile("Onscreen message: " + translatedMessage);
             if (timeOut == 0)
             {
-                messageBox = new frmMessageBox(translatedMessage, buttons, hideButtons);
-                return messageBox.ShowDialog();
+                using (messageBox = new frmMessageBox(translatedMessage, buttons, hideButtons))
+                    return messageBox.ShowDialog();
             }
             else
             {
-                messageBox = new frmMessageBox(translatedMessage, timeOut);
-                messageBox.ShowDialog();
+                using (messageBox = new frmMessageBox(translatedMessage, timeOut))
+                    messageBox.ShowDialog();
                 return DialogResult.OK;
             }
         }
@@ -434,13 +434,15 @@ namespace BaseManager
             switch (myGpsReceiverType)
             {
                 case ReceiverType.AsteRx2:
+                case ReceiverType.AsteRx2e:
+                case ReceiverType.AsteRx2eH:
                 case ReceiverType.AsteRx4:
                 case ReceiverType.AsteRx2eL:
                     gpsPort = IsViper4 ? "COM1" : "COM5";
                     gpsPort = IsViper4Plus ? "/dev/ttymxc2" : gpsPort;
                     string corrPort = (IsViper4 || IsViper4Plus) ? "COM1" : "USB1";
                     myGpsReceiver = new AsteRx(path, corrPort, false, PositionFixMode.Fix3D);
-                    WriteToLogFile("Connecting to AsteRx2/AsteRx2eH/AsteRx2eL/AsteRx4");
+                    WriteToLogFile("Connecting to AsteRx2/AsteRx2e/AsteRx2eH/AsteRx2eL/AsteRx4");
                     break;
 
                 case ReceiverType.PolaRx2eH:
@@ -654,10 +656,17 @@ namespace BaseManager
                 {
                     if (!string.IsNullOrEmpty(gpsPort))
                     {
-                        myGpsReceiver.Port = gpsPort;
-                        myGpsReceiver.Baudrate = 115200;
-                        myGpsReceiver.Connect();
-                        myGpsReceiver.EnableMessages();
+                        try
+                        {
+                            myGpsReceiver.Port = gpsPort;
+                            myGpsReceiver.Baudrate = 115200;
+                            myGpsReceiver.Connect();
+                            myGpsReceiver.EnableMessages();
+                        }
+                        catch (Exception ex)
+                        {
+                            WriteToLogFile("Connection with GPS receiver failed: " + ex.Message);
+                        }
                     }
                 }
                 else if (gpsConnectionTries == 5)
@@ -678,8 +687,15 @@ namespace BaseManager
 
         private void tmrRadioConnectionCheck_Tick(object sender, EventArgs e)
         {
-            if (pollingRadio == RadioType.Satel) PollSatelModem();
-            if (pollingRadio == RadioType.KDS) PollPdlModem();
+            try
+            {
+                if (pollingRadio == RadioType.Satel) PollSatelModem();
+                if (pollingRadio == RadioType.KDS) PollPdlModem();
+            }
+            catch (Exception ex)
+            {
+                WriteToLogFile("Connection failed: " + ex.Message);
+            }
         }
 
         private void DataReceived()

@@ -282,7 +282,7 @@ namespace BaseManager
 		/// </summary>
 		private void InitAlphabeticFlowPanel1()
 		{
-			this.flpAlphabetic1.Controls.Clear();
+			while (this.flpAlphabetic1.Controls.Count > 0) this.flpAlphabetic1.Controls[0].Dispose();
 
 			string[] layout = this.GetLetterLayout();
 
@@ -386,7 +386,7 @@ namespace BaseManager
 		/// </summary>
 		private void InitNumericFlowPanel1()
 		{
-			this.flpNumeric1.Controls.Clear();
+			while (this.flpNumeric1.Controls.Count > 0) this.flpNumeric1.Controls[0].Dispose();
 
 			
 			

@@ -69,8 +69,8 @@ namespace BaseManager
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            var brush = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(brush, new RectangleF(0, 0, panel1.Width, panel1.Height));
+            using (var brush = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(brush, new RectangleF(0, 0, panel1.Width, panel1.Height));
         }
 
         private void frmMessageBox_Load(object sender, EventArgs e)

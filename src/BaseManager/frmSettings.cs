@@ -59,8 +59,8 @@ namespace BaseManager
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            var linearGradient = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(linearGradient, new RectangleF(0, 0, panel1.Width, panel1.Height));
+            using (var linearGradient = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(linearGradient, new RectangleF(0, 0, panel1.Width, panel1.Height));
         }
 
         private void InitializeComponent()

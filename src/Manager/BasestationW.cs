@@ -130,6 +130,14 @@ namespace BaseManager
       }
       
       /// <summary>
+      /// Returns a copy of this station
+      /// </summary>
+      public BaseStation Clone()
+      {
+         return (BaseStation)MemberwiseClone();
+      }
+
+      /// <summary>
       /// Returns formatted string of distance (in meters or kilometers)
       /// </summary>
       public string Distance

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Sbg.Common;
 using Sbg.Crs;
@@ -200,8 +201,8 @@ namespace BaseManager
 
         private void frmMain_Paint(object sender, PaintEventArgs e)
         {
-            var brush = new LinearGradientBrush(new RectangleF(0, 0, Width, Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(brush, new RectangleF(0, 0, Width, Height));
+            using (var brush = new LinearGradientBrush(new RectangleF(0, 0, Width, Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(brush, new RectangleF(0, 0, Width, Height));
         }
 
 		#endregion
@@ -299,6 +300,7 @@ namespace BaseManager
                         resetConnectionLeds();
 						var connectDisplay = new frmWait(controller, selectedBaseID, baseline);
 						var result = connectDisplay.ShowDialog(this);
+						connectDisplay.Dispose();
 
 						if (result == DialogResult.OK)
 						{
@@ -337,6 +339,7 @@ namespace BaseManager
                 {
                     var editBase = new frmBase(controller, selectedBase);
                     result = editBase.ShowDialog(this);
+                    editBase.Dispose();
                 }
                 else
                 {
@@ -348,7 +351,7 @@ namespace BaseManager
                     {
                         var root = new System.Xml.XmlDocument();
                         root.Load(SbgEnvironment.GetPath(SbgEnvironment.SpecialFiles.BaseManager));
-                        var currNode = root.SelectSingleNode(string.Format(@"//Basestation[@ID='{0}' and Name='{1}']", selectedBase.ID, selectedBase.Name));
+                        var currNode = root.SelectNodes(string.Format(@"//Basestation[@ID='{0}']", selectedBase.ID)).Cast<System.Xml.XmlNode>().FirstOrDefault(node => node["Name"] != null && node["Name"].InnerText == selectedBase.Name);
                         if (currNode != null)
                         {
                             root.SelectSingleNode(@"//basestations").RemoveChild(currNode);
@@ -362,6 +365,7 @@ namespace BaseManager
             {
                 var newBase = new frmBase(controller);
                 result = newBase.ShowDialog(this);
+                newBase.Dispose();
             }
             if (result == DialogResult.OK)
             {
@@ -985,6 +989,7 @@ namespace BaseManager
             myBrush.Color = Color.Lime;
             pen.Brush = myBrush;
             e.Graphics.DrawRectangle(pen, rectangle);
+            pen.Dispose();
 
             if (controller.myGpsReceiver == null || controller.myGpsReceiver.Main.Mode == SolutionType.Invalid)
                 return;

@@ -32,7 +32,7 @@ namespace BaseManager.Components
             if (value == mShowScroll) return;
 
             mShowScroll = value;
-            if (this.Handle != IntPtr.Zero)
+            if (this.IsHandleCreated)
                this.RecreateHandle();
          }
       }

@@ -41,7 +41,7 @@ namespace BaseManager
             initForm();
             this.controller = controller;
             this.selectedBase = selectedBase;
-            myBaseStation = selectedBase;
+            myBaseStation = selectedBase.Clone();
             switch (selectedBase.RadioType)
             {
                 case RadioType.Satel:
@@ -178,8 +178,8 @@ namespace BaseManager
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            var linearGradient = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(linearGradient, new RectangleF(0, 0, panel1.Width, panel1.Height));
+            using (var linearGradient = new LinearGradientBrush(new RectangleF(0, 0, panel1.Width, panel1.Height), Color.DodgerBlue, Color.MidnightBlue, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(linearGradient, new RectangleF(0, 0, panel1.Width, panel1.Height));
         }
 
         private void frmBase_Load(object sender, EventArgs e)
@@ -194,6 +194,10 @@ namespace BaseManager
                 if (selectedBase == null)
                 {
                     controller.myBaseStations.Add(myBaseStation);
+                }
+                else
+                {
+                    controller.myBaseStations[controller.myBaseStations.IndexOf(selectedBase)] = myBaseStation;
                 }
                 controller.UpdateBaseStations();
                 DialogResult = DialogResult.OK;
@@ -245,9 +249,9 @@ namespace BaseManager
             Geodetic geo = new Geodetic();
             try
             {
-                geo.Latitude = float.Parse(txtLatitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                geo.Longitude = float.Parse(txtLongitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
-                geo.Height = float.Parse(txtAltitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                geo.Latitude = double.Parse(txtLatitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                geo.Longitude = double.Parse(txtLongitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
+                geo.Height = double.Parse(txtAltitude.Text.Replace(',', '.'), CultureInfo.InvariantCulture);
                 geo.LatitudeHemisphere = btnLatitudeHemisphere.Text.ToCharArray()[0];
                 geo.LongitudeHemisphere = btnLongitudeHemisphere.Text.ToCharArray()[0];                
             }
@@ -260,7 +264,7 @@ namespace BaseManager
                 btnLongitudeHemisphere.BackColor = Color.Red;
                 result = false;
             }
-            if (!geo.IsValid && geo.Latitude != 0 && geo.Longitude != 0 && geo.Height != 0)
+            if (!geo.IsValid && !(geo.Latitude == 0 && geo.Longitude == 0 && geo.Height == 0))
             {
                 txtLatitude.BackColor = Color.Red;
                 txtLongitude.BackColor = Color.Red;
