@@ -324,8 +324,8 @@ namespace BaseManager
                     if (myGpsReceiver.Base.DiffCorrType != baseStation.DiCo)
                     {
                         myGpsReceiver.DisableMessages();
-                        myGpsReceiver.SetupMaxDiffAge(20);
-                        myGpsReceiver.SetupDiffCorr("COM2", baseStation.DiCo);
+                        myGpsReceiver.SetupMaxDiffAge(Constants.MAX_DIFF_AGE);
+                        myGpsReceiver.SetupDiffCorr(Constants.PORT_DICO_IN, baseStation.DiCo);
                         myGpsReceiver.SaveCurrentConfiguration();
                         myGpsReceiver.EnableMessages();
                         WriteToLogFile(string.Format("Changed GPS diff. corr. type: {0}", baseStation.DiCo));
@@ -584,7 +584,7 @@ namespace BaseManager
                         if (RadioTypeChanged != null) RadioTypeChanged(RadioType.KDS);
                     }
 
-                    if ((DateTime.Now - modemResponseTime).TotalSeconds > 10)
+                    if ((DateTime.Now - modemResponseTime).TotalSeconds > Constants.MODEM_TIMEOUT)
                     {
                         myPdlRadio.Disconnect();
                         WriteToLogFile("PDL modem timeout (disconnect)");
@@ -637,7 +637,7 @@ namespace BaseManager
                         if (RadioTypeChanged != null) RadioTypeChanged(RadioType.Satel);
                     }
 
-                    if ((DateTime.Now - modemResponseTime).TotalSeconds > 10)
+                    if ((DateTime.Now - modemResponseTime).TotalSeconds > Constants.MODEM_TIMEOUT)
                     {
                         mySatelRadio.Disconnect();
                         WriteToLogFile("Satel modem timeout (disconnect)");

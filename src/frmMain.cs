@@ -627,7 +627,7 @@ namespace BaseManager
                 else currBaseLedState = LedStatus.RED;
 
                 var oldBaseID = currBaseInfo.BaseID;
-                if (currBaseInfo.DiffCorrAge > 20)
+                if (currBaseInfo.DiffCorrAge > Constants.MAX_DIFF_AGE)
                 {
                     currBaseInfo.BaseID = 0;
                     currBaseInfo.BaseLine = 0;
@@ -1080,7 +1080,7 @@ namespace BaseManager
                                                          System.Globalization.CultureInfo.InvariantCulture));
                 var baselineMatch = false;
                 if (baseline != currBaseInfo.BaseLine)
-                    baselineMatch = (baseline <= 50.0f);
+                    baselineMatch = (baseline <= Constants.BASELINE_MARGIN);
 
                 if (idMatch && baselineMatch)
                 {
