@@ -118,14 +118,14 @@ namespace BaseManager
       {
          get
          {
-            return (RadioType == RadioType.SATEL || RadioType == RadioType.SATEL_GTX) ? true : false;
+            return RadioType == RadioType.SATEL || RadioType == RadioType.SATEL_GTX;
          }
       }
       public bool IsPDL
       {
          get
          {
-            return (RadioType == RadioType.PDL) ? true : false;
+            return RadioType == RadioType.PDL;
          }
       }
       

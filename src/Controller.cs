@@ -223,8 +223,8 @@ namespace BaseManager
             // Load system settings
             xmlDocument.Load(SbgEnvironment.GetPath(SbgEnvironment.SpecialFiles.System));
             myGpsReceiverType = (ReceiverType)Convert.ToInt16(xmlDocument.SelectSingleNode("//settings/system/gps/type").InnerText);
-            bool checkMyGpsReceiverType = (myGpsReceiverType != ReceiverType.AsteRx2 && myGpsReceiverType != ReceiverType.AsteRx2eH && myGpsReceiverType != ReceiverType.AsteRx2eL) && (myGpsReceiverType != ReceiverType.AsteRx4 && myGpsReceiverType != ReceiverType.AsteRx2e && myGpsReceiverType != ReceiverType.PolaRx2eH);
-            if (checkMyGpsReceiverType && myGpsReceiverType != ReceiverType.OEM628)
+            if (myGpsReceiverType != ReceiverType.AsteRx2 && myGpsReceiverType != ReceiverType.AsteRx2eH && myGpsReceiverType != ReceiverType.AsteRx2eL && myGpsReceiverType != ReceiverType.AsteRx4
+                && myGpsReceiverType != ReceiverType.AsteRx2e && myGpsReceiverType != ReceiverType.PolaRx2eH && myGpsReceiverType != ReceiverType.OEM628)
             {
                 ShowMessageBox("msgGpsRecieverError", MessageBoxButtons.OK, false);
                 return false;
@@ -489,7 +489,7 @@ namespace BaseManager
             mySatelRadio = new Satel();
             mySatelRadio.DataReceived += DataReceived;
 
-            myPdlRadio = new PDLConfig((ISynchronizeInvoke)null);
+            myPdlRadio = new PDLConfig(null);
             myPdlRadio.DataReceived += DataReceived;
 
             try

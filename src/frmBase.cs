@@ -484,15 +484,14 @@ namespace BaseManager
                         txtBox.BackColor = SystemColors.Control;
                         foreach (var frequency in frequencies)
                         {
-                            double freq = frequency;
-                            if (freq == Convert.ToDouble(keyboard.Result))
+                            if (frequency == Convert.ToDouble(keyboard.Result))
                             {
-                                txtBox.Text = freq.ToString("F4");
+                                txtBox.Text = frequency.ToString("F4");
                                 break;
                             }
-                            if (freq > Convert.ToDouble(keyboard.Result))
+                            if (frequency > Convert.ToDouble(keyboard.Result))
                             {
-                                txtBox.Text = (freq - 0.0125).ToString("F4");
+                                txtBox.Text = (frequency - 0.0125).ToString("F4");
                                 break;
                             }
                         }

@@ -636,9 +636,7 @@ namespace BaseManager
 
 
 
-			bool decimalDigitsValid = (totalString.IndexOf(decimalSeperator) > 0 && totalString.Split(decimalSeperator)[1].Length > this.keyboardSetup.Decimals)
-			                        ? false
-			                        : true;
+			bool decimalDigitsValid = !(totalString.IndexOf(decimalSeperator) > 0 && totalString.Split(decimalSeperator)[1].Length > this.keyboardSetup.Decimals);
 
 			// Invalid case...
 			if (!decimalDigitsValid)
@@ -675,19 +673,15 @@ namespace BaseManager
 		{
 			if (this.keyboardSetup.List != null)
 			{
-				string itemString;
-
 				if (!string.IsNullOrEmpty(this.lblInput.Text))
 				{
 					this.lstBox.Items.Clear();
 
 					foreach (string item in this.keyboardSetup.List)
 					{
-						itemString = item;
-
-						if (itemString.ToUpper().StartsWith(this.lblInput.Text.ToUpper()))
+						if (item.ToUpper().StartsWith(this.lblInput.Text.ToUpper()))
 						{
-							this.lstBox.Items.Add(itemString);
+							this.lstBox.Items.Add(item);
 						}
 					}
 				}
@@ -697,9 +691,7 @@ namespace BaseManager
 
 					foreach (string item in this.keyboardSetup.List)
 					{
-						itemString = item;
-
-						this.lstBox.Items.Add(itemString);
+						this.lstBox.Items.Add(item);
 					}
 				}
 			}
@@ -859,12 +851,12 @@ namespace BaseManager
 
 						double result = (!string.IsNullOrEmpty(this.keyboardSetup.Unit)) ? Convert.ToDouble(this.lblInput.Text.Replace(this.keyboardSetup.Unit, "").Trim()) : Convert.ToDouble(this.lblInput.Text.Trim());
 
-						if (Convert.ToDouble(result) > Convert.ToDouble(this.keyboardSetup.Maximum))
+						if (result > Convert.ToDouble(this.keyboardSetup.Maximum))
 						{
 							this.HighlightInput(true);
 							return this.keyboardSetup.Maximum;
 						}
-						else if (Convert.ToDouble(result) < Convert.ToDouble(this.keyboardSetup.Minimum))
+						else if (result < Convert.ToDouble(this.keyboardSetup.Minimum))
 						{
 							this.HighlightInput(true);
 							return this.keyboardSetup.Minimum;

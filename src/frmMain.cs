@@ -487,10 +487,9 @@ namespace BaseManager
 
 		private void UpdateRadioInfo()
 		{
-			TimeSpan diff = TimeSpan.FromSeconds(0);
 			int lowLimit;
 
-			diff = DateTime.Now - lastBaseInfoReceived;
+			TimeSpan diff = DateTime.Now - lastBaseInfoReceived;
 			if (diff.TotalSeconds > 5)
 			{
                 switch (controller.myConnectedRadioType)
@@ -611,7 +610,7 @@ namespace BaseManager
                 currBaseInfo.DiffCorrAge = age;
                 lblRatio.Text = currBaseInfo.DiffCorrReceived != 0
                                     ? string.Format("{0}%", 100 * currBaseInfo.DiffCorrAccepted / currBaseInfo.DiffCorrReceived)
-                                    : lblRatio.Text = "0%";
+                                    : "0%";
 
                 if (age == 0)
                     lblDiffAge.Text = string.Format(Controller.GetResourceString("lblDiffAgeSec"), 0);
@@ -995,9 +994,6 @@ namespace BaseManager
                 return;
 
             rectangle = new Rectangle(0, 25, x, 3);
-            x = 13;
-            y = 3;
-            height = 2;
             myBrush.Color = Color.Red;
             e.Graphics.FillRectangle(myBrush, rectangle);
             

@@ -63,7 +63,6 @@ namespace BaseManager
                 
                 int selectedBase = controller.myGpsReceiver.Base.BaseID;
                 float baselineValue = controller.myGpsReceiver.Base.BaseLine;
-                var fSolType = controller.myGpsReceiver.FixMode;
 
                 #region Show the information in the progress bar
 
@@ -118,7 +117,7 @@ namespace BaseManager
         private void setImage( PictureBox pcbPicture, Image image )
         {
             if( this.InvokeRequired )
-            {; this.BeginInvoke( new setpictureInvoke( setImage ), new object[] { pcbPicture, image } );}
+            { this.BeginInvoke( new setpictureInvoke( setImage ), new object[] { pcbPicture, image } );}
             else { pcbPicture.Image = image; }
         }
 

@@ -43,7 +43,6 @@ namespace Sbg.Gps
         public string Port { get; set; }
         public int Baudrate { get; set; }
         public bool IsConnected { get; private set; }
-        public PositionFixMode FixMode { get; private set; }
         public double CPULoad { get; private set; }
 
         /// <summary>Start of this GPS week plus the time of week.</summary>
@@ -56,10 +55,9 @@ namespace Sbg.Gps
             }
         }
 
-        protected GpsReceiver(string folder, PositionFixMode fixMode)
+        protected GpsReceiver(string folder)
         {
             this.folder = folder;
-            FixMode = fixMode;
         }
 
         private string DataFile { get { return Path.Combine(folder, "gps.txt"); } }
@@ -141,16 +139,16 @@ namespace Sbg.Gps
 
     public class AsteRx : GpsReceiver
     {
-        public AsteRx(string folder, string correctionPort, bool simulate, PositionFixMode fixMode) : base(folder, fixMode) { }
+        public AsteRx(string folder, string correctionPort, bool simulate, PositionFixMode fixMode) : base(folder) { }
     }
 
     public class PolaRx : GpsReceiver
     {
-        public PolaRx(string folder, bool simulate) : base(folder, PositionFixMode.Fix3D) { }
+        public PolaRx(string folder, bool simulate) : base(folder) { }
     }
 
     public class OEM628 : GpsReceiver
     {
-        public OEM628(string folder, bool simulate) : base(folder, PositionFixMode.Fix3D) { }
+        public OEM628(string folder, bool simulate) : base(folder) { }
     }
 }
