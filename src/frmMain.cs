@@ -88,10 +88,10 @@ namespace BaseManager
         private PictureBox pctGPS;
         private Timer tmrLed;
         private PictureBox pctBase;
-        private Label label13;
-        private Label label14;
+        private Label lblGps;
+        private Label lblBase;
         private PictureBox pctRadio;
-        private Label label5;
+        private Label lblRadio;
         private Label lblFileVersion;
         private CustomLabel lblGpsTimeText;
         private CustomLabel lblPositionText;
@@ -1046,17 +1046,17 @@ namespace BaseManager
 			{
 				case RadioType.Satel:
 				case RadioType.SatelBPlus:
-					label5.Text = @"SATEL";
+					lblRadio.Text = @"SATEL";
 					currRadioLedState = LedStatus.ORANGE;
 					controller.WriteToLogFile("Modem is SATEL");
 					break;
 				case RadioType.PDL:
-					label5.Text = @"PDL";
+					lblRadio.Text = @"PDL";
 					currRadioLedState = LedStatus.ORANGE;
 					controller.WriteToLogFile("Modem is PDL");
 					break;
 				default:
-					label5.Text = @"RADIO";
+					lblRadio.Text = @"RADIO";
 					currRadioLedState = LedStatus.RED;
 					controller.WriteToLogFile("Modem is Unknown");
 					break;
@@ -1147,10 +1147,10 @@ namespace BaseManager
             this.pctGPS = new PictureBox();
             this.tmrLed = new Timer(this.components);
             this.pctBase = new PictureBox();
-            this.label13 = new Label();
-            this.label14 = new Label();
+            this.lblGps = new Label();
+            this.lblBase = new Label();
             this.pctRadio = new PictureBox();
-            this.label5 = new Label();
+            this.lblRadio = new Label();
             this.lblFileVersion = new Label();
             this.lblDiffAge = new Label();
             this.btnEdit = new Button();
@@ -1490,33 +1490,33 @@ namespace BaseManager
             this.pctBase.TabIndex = 0;
             this.pctBase.TabStop = false;
             // 
-            // label13
+            // lblGps
             // 
-            this.label13.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.label13.AutoSize = true;
-            this.label13.BackColor = Color.Transparent;
-            this.label13.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label13.ForeColor = Color.White;
-            this.label13.Location = new Point(237, 576);
-            this.label13.Name = "label13";
-            this.label13.Size = new Size(26, 16);
-            this.label13.TabIndex = 11;
-            this.label13.Text = "GPS";
-            this.label13.TextAlign = ContentAlignment.BottomLeft;
+            this.lblGps.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.lblGps.AutoSize = true;
+            this.lblGps.BackColor = Color.Transparent;
+            this.lblGps.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblGps.ForeColor = Color.White;
+            this.lblGps.Location = new Point(237, 576);
+            this.lblGps.Name = "lblGps";
+            this.lblGps.Size = new Size(26, 16);
+            this.lblGps.TabIndex = 11;
+            this.lblGps.Text = "GPS";
+            this.lblGps.TextAlign = ContentAlignment.BottomLeft;
             // 
-            // label14
+            // lblBase
             // 
-            this.label14.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.label14.AutoSize = true;
-            this.label14.BackColor = Color.Transparent;
-            this.label14.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label14.ForeColor = Color.White;
-            this.label14.Location = new Point(287, 576);
-            this.label14.Name = "label14";
-            this.label14.Size = new Size(31, 16);
-            this.label14.TabIndex = 11;
-            this.label14.Text = "BASE";
-            this.label14.TextAlign = ContentAlignment.BottomLeft;
+            this.lblBase.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.lblBase.AutoSize = true;
+            this.lblBase.BackColor = Color.Transparent;
+            this.lblBase.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblBase.ForeColor = Color.White;
+            this.lblBase.Location = new Point(287, 576);
+            this.lblBase.Name = "lblBase";
+            this.lblBase.Size = new Size(31, 16);
+            this.lblBase.TabIndex = 11;
+            this.lblBase.Text = "BASE";
+            this.lblBase.TextAlign = ContentAlignment.BottomLeft;
             // 
             // pctRadio
             // 
@@ -1530,19 +1530,19 @@ namespace BaseManager
             this.pctRadio.TabIndex = 0;
             this.pctRadio.TabStop = false;
             // 
-            // label5
+            // lblRadio
             // 
-            this.label5.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.label5.AutoSize = true;
-            this.label5.BackColor = Color.Transparent;
-            this.label5.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.label5.ForeColor = Color.White;
-            this.label5.Location = new Point(340, 576);
-            this.label5.Name = "label5";
-            this.label5.Size = new Size(39, 16);
-            this.label5.TabIndex = 11;
-            this.label5.Text = "RADIO";
-            this.label5.TextAlign = ContentAlignment.BottomLeft;
+            this.lblRadio.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.lblRadio.AutoSize = true;
+            this.lblRadio.BackColor = Color.Transparent;
+            this.lblRadio.Font = new Font("Trebuchet MS", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblRadio.ForeColor = Color.White;
+            this.lblRadio.Location = new Point(340, 576);
+            this.lblRadio.Name = "lblRadio";
+            this.lblRadio.Size = new Size(39, 16);
+            this.lblRadio.TabIndex = 11;
+            this.lblRadio.Text = "RADIO";
+            this.lblRadio.TextAlign = ContentAlignment.BottomLeft;
             // 
             // lblFileVersion
             // 
@@ -1866,9 +1866,9 @@ namespace BaseManager
             this.Controls.Add(this.lblGpsLoad);
             this.Controls.Add(this.lblAltitude);
             this.Controls.Add(this.lblLongitude);
-            this.Controls.Add(this.label5);
-            this.Controls.Add(this.label14);
-            this.Controls.Add(this.label13);
+            this.Controls.Add(this.lblRadio);
+            this.Controls.Add(this.lblBase);
+            this.Controls.Add(this.lblGps);
             this.Controls.Add(this.lblFileVersion);
             this.Controls.Add(this.lblVersion);
             this.Controls.Add(this.pnlFieldStrength);

@@ -61,14 +61,14 @@ namespace BaseManager
             while( continueWorker )
             {
                 
-                int selectedBase = controller.myGpsReceiver.Base.BaseID;
+                int receivedBaseId = controller.myGpsReceiver.Base.BaseID;
                 float baselineValue = controller.myGpsReceiver.Base.BaseLine;
 
                 #region Show the information in the progress bar
 
                 // base id
                 setImage( pcbBaseId,          
-                    selectedBase == this.selectedBaseId ? 
+                    receivedBaseId == this.selectedBaseId ? 
                     Properties.Resources.allowed : 
                     Properties.Resources.denied );
 
@@ -93,7 +93,7 @@ namespace BaseManager
                     ready();
                 }
 
-                if( selectedBase == this.selectedBaseId
+                if( receivedBaseId == this.selectedBaseId
                     && Math.Abs( this.baseline - baselineValue ) < 100
                     && ( controller.myGpsReceiver.Main.Mode == Sbg.Common.SolutionType.SBG_SOLUTION_TYPE_RTK_FIXED
                     || controller.myGpsReceiver.Main.Mode == Sbg.Common.SolutionType.SBG_SOLUTION_TYPE_RTK_FLOAT ))

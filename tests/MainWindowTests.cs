@@ -118,7 +118,7 @@ namespace BaseManager.Tests
             Start();
             PollRadio(1);
             Assert.AreEqual(RadioType.Satel, controller.myConnectedRadioType);
-            Assert.AreEqual("SATEL", Text("label5"));
+            Assert.AreEqual("SATEL", Text("lblRadio"));
             Assert.AreEqual(-82, controller.FieldStrength);
             Assert.IsFalse(Get<Button>(main, "btnAdvanced").Visible);
             Tick();
@@ -134,7 +134,7 @@ namespace BaseManager.Tests
             Start();
             Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11)); // the default Satel does not answer
             PollRadio(3);
-            Assert.AreEqual("PDL", Text("label5"));
+            Assert.AreEqual("PDL", Text("lblRadio"));
             Assert.AreEqual(-105, controller.FieldStrength);
             Button advanced = Get<Button>(main, "btnAdvanced"), help = Get<Button>(main, "btnHelp"), connect = Get<Button>(main, "btnConnect");
             Assert.IsTrue(advanced.Visible);
@@ -151,12 +151,12 @@ namespace BaseManager.Tests
         {
             Start();
             PollRadio(1);
-            Assert.AreEqual("SATEL", Text("label5"));
+            Assert.AreEqual("SATEL", Text("lblRadio"));
             SwapModem("satel.txt", "pdl.txt", "rssi=-99");
             Assert.IsFalse(controller.mySatelRadio.IsOpen);
-            Assert.AreEqual("PDL", Text("label5"));
+            Assert.AreEqual("PDL", Text("lblRadio"));
             SwapModem("pdl.txt", "satel.txt", "fieldstrength=-80");
-            Assert.AreEqual("SATEL", Text("label5"));
+            Assert.AreEqual("SATEL", Text("lblRadio"));
             Assert.AreEqual(-80, controller.FieldStrength);
             string log = Read("settings", "bm.log");
             StringAssert.Contains("Satel modem timeout (disconnect)", log);
@@ -166,7 +166,7 @@ namespace BaseManager.Tests
             File.Delete(Path.Combine(Home, "devices", "satel.txt"));
             Set(controller, "modemResponseTime", DateTime.Now.AddSeconds(-11));
             PollRadio(2);
-            Assert.AreEqual("RADIO", Text("label5"));
+            Assert.AreEqual("RADIO", Text("lblRadio"));
         }
 
         /// <summary>The modem that answers stops, the other one starts answering, and the radio timer finds it.</summary>
