@@ -31,7 +31,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J01_StartShowsTitleFileVersionSatelBasesAndWritesLog()
+        public void StartShowsTitleFileVersionSatelBasesAndWritesLog()
         {
             Start();
             Assert.AreEqual("ObroRix Base Manager 4.0.1", main.Text);
@@ -41,7 +41,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J02_GpsStatusShowsTimePositionLoadAndGreenLed()
+        public void GpsStatusShowsTimePositionLoadAndGreenLed()
         {
             Start();
             Tick();
@@ -85,7 +85,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J03_CorrectionsShownAndReceivedBaseLightsItsRow()
+        public void CorrectionsShownAndReceivedBaseLightsItsRow()
         {
             Start();
             Tick();
@@ -113,7 +113,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J04_SatelModemFoundByPollingShowsLabelAndFieldStrength()
+        public void SatelModemFoundByPollingShowsLabelAndFieldStrength()
         {
             Start();
             PollRadio(1);
@@ -179,7 +179,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J05_BaseListSortedByDistanceKeepsSelectionAndScrollWraps()
+        public void BaseListSortedByDistanceKeepsSelectionAndScrollWraps()
         {
             Start();
             Tick();
@@ -236,7 +236,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J06_AddBaseRefusesShortNameThenSavesToFileAndList()
+        public void AddBaseRefusesShortNameThenSavesToFileAndList()
         {
             Start();
             Answer(form =>
@@ -261,7 +261,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J07_EditBaseSavesNewName()
+        public void EditBaseSavesNewName()
         {
             Start();
             Select("Utrecht");
@@ -287,7 +287,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J08_DeleteBaseAfterConfirmation()
+        public void DeleteBaseAfterConfirmation()
         {
             string bases = Path.Combine(Home, "settings", "basestations.xml");
             File.WriteAllText(bases, File.ReadAllText(bases).Replace("<Name>Utrecht</Name>", "<Name>'t Goy</Name>"));
@@ -306,7 +306,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J09_BaseFieldEnteredWithNumericKeyboardClampedToMaximum()
+        public void BaseFieldEnteredWithNumericKeyboardClampedToMaximum()
         {
             controller = new Controller();
             var form = new frmBase(controller);
@@ -323,7 +323,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J10_ConnectProgramsSatelAndReceiverAndLightsRow()
+        public void ConnectProgramsSatelAndReceiverAndLightsRow()
         {
             Start();
             PollRadio(1);
@@ -401,7 +401,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J11_CtrlConnectOpensSettingsAndSavesThem()
+        public void CtrlConnectOpensSettingsAndSavesThem()
         {
             Start();
             SetControlKey(true);
@@ -432,7 +432,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J12_HelpIsShorterBy276InBasicMode()
+        public void HelpIsShorterBy276InBasicMode()
         {
             BasicMode();
             Start();
@@ -443,7 +443,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J13_BasicModeHidesAddEditDelete()
+        public void BasicModeHidesAddEditDelete()
         {
             BasicMode();
             Start();
@@ -452,7 +452,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J14_ControllerMessagesShownOneAfterAnotherInStatusLine()
+        public void ControllerMessagesShownOneAfterAnotherInStatusLine()
         {
             Start();
             controller.WriteToLogFile("first message");
@@ -471,7 +471,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J15_ExitClosesWindowDisconnectsDevicesAndClosesLog()
+        public void ExitClosesWindowDisconnectsDevicesAndClosesLog()
         {
             Start();
             PollRadio(1);
@@ -486,7 +486,7 @@ namespace BaseManager.Tests
         }
 
         [Test]
-        public void J16_TextsFromResourcesInEnglishWhenLanguageMissingOrLoaderUnreadable()
+        public void TextsFromResourcesInEnglishWhenLanguageMissingOrLoaderUnreadable()
         {
             string loader = Path.Combine(Home, "settings", "loader.xml");
             File.WriteAllText(loader, "<loader>");
